@@ -80,7 +80,7 @@ namespace Ixlelin.UserPanel
                     _XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "VART_CODE";
 
                     _UID02603GV.ZZPanels["UID02603G", "lookup"] = _UID02603GV.ZZLookup;
-                    _UID02603GV.ZZPanels["UID02603G", "column"] = _UID02603GV.ZZLookup;
+                    _UID02603GV.ZZPanels["UID02603G", "column"] = _UID02603GV.ZZWebOption;
                 }
             }
             else if (cDefined_Code == "PICKUP")
@@ -109,11 +109,6 @@ namespace Ixlelin.UserPanel
 				// Restores the role from the UID02603A panel when the tab is reactivated.
 				entity.ROLE_CODE = _UID02603GV.ZZPanels["UID02603A", "XROLE_CODE"]; 
             }
-
-			// Whatever branch ran above, the role is reset here from the UID02603A panel. Every
-			// retrieve is therefore scoped to the role chosen on that panel, overriding a role
-			// picked from ZZEventOpts.
-			entity.ROLE_CODE = _UID02603GV.ZZPanels["UID02603A", "XROLE_CODE"]; 
 
 			ZZTrace.Debug(ZFILE_NAME, "...123456...DATA_STATUS_CODE1 ");
             UID02603GE oMsg = _UID02603GM.Retrieves(_XEventArgs, entity);
