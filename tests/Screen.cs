@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -74,9 +75,14 @@ namespace Ixlelin.Tests
         }
 
         /// <summary>A posted page: the event and the form's values.</summary>
-        protected static string Post(string args, string status, params string[] pairs)
+        protected static string Post(string args, string status, IEnumerable<string> pairs)
         {
             return Page(new[] { "IsPostBack", "1", "ZZEventArgs", args, "ZZEventStatus", status }.Concat(pairs).ToArray());
+        }
+
+        protected static string Post(string args, string status, params string[] pairs)
+        {
+            return Post(args, status, (IEnumerable<string>)pairs);
         }
 
         /// <summary>The value of the input named so, as the page holds it.</summary>
