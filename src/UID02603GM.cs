@@ -109,6 +109,8 @@ namespace Ixlelin.UserPanel
             return Read(entity);
         }
 
+        /// <summary>The row of the entity's key; when it is missing, the given entity itself, marked
+        /// Unproven with a "not found" (Update and Delete return it so).</summary>
         private UID02603GE Read(UID02603GE entity)
         {
             return Found(Select(KEY, entity.ROLE_CODE, entity.VART_CODE), entity);
