@@ -46,9 +46,8 @@ namespace Ixlelin.UserPanel
         {
             if (args.UDEF_CODE == "LOOKUP")
             {
-                string[] sColumns = args.Data["LOOKUP_COLUMN_NAME"].Split(';').Where(c => c != "" && WebCellsPanel.IsIdentifier(c)).ToArray();
-                string sLike = sColumns.Length > 0 ? string.Join(" OR ", sColumns.Select(c => c + " LIKE @p2")) : "0 = 1";
-                return Found(Select("(@p1 = '' OR ROLE_CODE = @p1) AND (" + sLike + ")", entity.ROLE_CODE, "%" + args.Data["LOOKUP_DATA"] + "%"), entity);
+                string sLike = WebCellsPanel.LikeAny(args.Data["LOOKUP_COLUMN_NAME"].Split(';'), "@p2");
+                return Found(Select("(@p1 = '' OR ROLE_CODE = @p1) AND " + (sLike != "" ? sLike : "0 = 1"), entity.ROLE_CODE, "%" + args.Data["LOOKUP_DATA"] + "%"), entity);
             }
             if (args.UDEF_CODE == "NEXT")
                 return Found(Select("ROLE_CODE = @p1 AND VART_CODE > @p2", entity.ROLE_CODE, entity.VART_CODE), entity);

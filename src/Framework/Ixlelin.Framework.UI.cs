@@ -348,9 +348,12 @@ namespace Ixlelin.Framework.UI
             VIEW_STATUS.setValue("PAGE", objHttpContext.Request[Name + "_PAGE"]);
         }
 
-        public static bool IsIdentifier(string name)
+        /// <summary>"(a LIKE p OR b LIKE p)" over the columns that are plain identifiers (letters, digits,
+        /// _ and .), empty ones skipped; "" when none is left.</summary>
+        public static string LikeAny(IEnumerable<string> columns, string parameter)
         {
-            return Regex.IsMatch(name, "^[A-Za-z0-9_.]+$");
+            string[] sColumns = columns.Where(c => Regex.IsMatch(c, "^[A-Za-z0-9_.]+$")).ToArray();
+            return sColumns.Length == 0 ? "" : "(" + string.Join(" OR ", sColumns.Select(c => c + " LIKE " + parameter)) + ")";
         }
 
         public void AddSimpleWhereClause(string table, string column, string value)
@@ -362,10 +365,9 @@ namespace Ixlelin.Framework.UI
         /// <summary>ZZLOOKUP_ANY_COLUMN: any column of the ';' list is LIKE the value; else the one column.</summary>
         public void AddXWhereClause(string kind, string columns, string value)
         {
-            string[] sColumns = (kind == "ZZLOOKUP_ANY_COLUMN" ? columns.Split(';') : new[] { columns })
-                .Where(c => c != "" && IsIdentifier(c)).ToArray();
-            if (sColumns.Length > 0)
-                AddClause("(" + string.Join(" OR ", sColumns.Select(c => c + " LIKE {0}")) + ")", "%" + value + "%");
+            string sLike = LikeAny(kind == "ZZLOOKUP_ANY_COLUMN" ? columns.Split(';') : new[] { columns }, "{0}");
+            if (sLike != "")
+                AddClause(sLike, "%" + value + "%");
         }
 
         private void AddClause(string clause, object value)
