@@ -295,7 +295,7 @@ namespace Ixlelin.UserPanel
 
             // The setting defaults to "YES" when it is missing, so the any-column search choice is
             // offered unless it is switched off.
-            bool allowAnyColumn = (bool)_setting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
+            bool allowAnyColumn = _setting.getBoolean("ZZLOOKUP_ANY_COLUMN", "YES");
 
             if (allowAnyColumn)
             {
