@@ -306,7 +306,6 @@ namespace Ixlelin.UserPanel
             _UID02603GV.OnInit(objHttpContext);
 
             DbName = _UID02603GV.DbName;
-            DbName = _UID02603GV.DbName;
             ZZEventArgs = _UID02603GV.ZZEventArgs;
             ZZVIEW_STATUS_CODE = _UID02603GV.ZZVIEW_STATUS_CODE;
             _UID02603GM.ZZLOGON_ID = _UID02603GV.ZZLOGON_ID;
