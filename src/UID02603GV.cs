@@ -630,7 +630,6 @@ namespace Ixlelin.UserPanel
             objZNCFGTBM_XUID_CODE.Text = "UID02603G";
 
             oXForm.AuthObject(objZNCFGTBM_XUID_CODE);
-            _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
 
             // Field dependencies are processed after all fields are added so they can refer to any
             // of them.
